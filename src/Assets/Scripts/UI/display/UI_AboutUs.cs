@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
-using SimpleJSON;
 
 public class UI_AboutUs : MonoBehaviour
 {
