@@ -106,6 +106,18 @@ public class ColouringTests : GameTest
     }
 
     [Fact]
+    public void TheToolTipShowsOnTheFirstColouringPageOnly()
+    {
+        Launch();
+        Assert.True(OpenPage("shape", "circle").Find("tip").gameObject.activeSelf);
+        Click("btn_quit");
+        Host.Run(0.1f);
+        Click("shape/Content/star");
+        Host.Run(0.2f);
+        Assert.False(Canvas.Find("game/maingame/drawbox/tip").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void EachToolShowsItsPaletteAndStickerOrBackgroundModeStopsPaintingUntilTurnedOff()
     {
         Launch();

@@ -65,7 +65,8 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
     }
 
-    // one finger, fed by the host; Down and Up hold only in the frame of the press or the release
+    // one finger, fed by the host: touchCount is 1 while it is down and in the frame it lifts;
+    // Down and Up hold only in the frame of the press or the release
     public static class Input
     {
         internal static Vector3 position;

@@ -18,12 +18,11 @@ public class IapAdapter
     public readonly Dictionary<string, bool> switches = new Dictionary<string, bool>();
     // the purchases asked for, by product id
     public readonly List<string> purchases = new List<string>();
-    public string gameObjectName;
     public string clipboard;
 
     public static IapAdapter getInstance() { return instance; }
 
-    public void setGameObjectName(string name) { gameObjectName = name; }
+    public void setGameObjectName(string name) { }
     public void checkIAP() { }
     public void purchase(string productId, string skuType, int price, string productName, string productDesc) { purchases.Add(productId); }
     public void restore() { }
