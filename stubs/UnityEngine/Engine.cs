@@ -135,7 +135,8 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object
         {
             string key = typeof(T).Name + ":" + path;
-            if (!cache.TryGetValue(key, out Object asset) || asset == null)
+            // a miss is kept too; an asset destroyed since is looked up again
+            if (!cache.TryGetValue(key, out Object asset) || ((object)asset != null && asset == null))
             {
                 asset = Find(path, typeof(T));
                 cache[key] = asset;

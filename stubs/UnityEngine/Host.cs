@@ -81,7 +81,7 @@ namespace UnityEngine
         public static bool Click(Component target)
         {
             GameObject go = target.gameObject;
-            if (!go.activeInHierarchy || !objects.Exists(o => o.activeInHierarchy && o.GetComponent<EventSystem>() != null && o.GetComponent<EventSystem>().enabled)) return false;
+            if (!go.activeInHierarchy || !objects.Exists(o => o.activeInHierarchy && o.GetComponent<EventSystem>() is EventSystem e && e.enabled)) return false;
             Button button = go.GetComponent<Button>();
             Toggle toggle = go.GetComponent<Toggle>();
             if (button != null && button.enabled) button.onClick.Invoke();
