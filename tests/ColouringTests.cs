@@ -175,6 +175,24 @@ public class ColouringTests : GameTest
     }
 
     [Fact]
+    public void OnAnAnimalPageASwatchColoursAStrokeAcrossTheLetterAndNotThePictureOrWord()
+    {
+        Launch();
+        Buy("animal");
+        Transform box = OpenPage("animal", "lion");
+        Transform letter = box.Find("letter_targetPic/DrawPic");
+        Host.Click(box.Find("Alltool/mask/brushContent/btn_7"));
+        Stroke(CanvasPoint(letter, 50, 150), CanvasPoint(letter, 250, 150));
+        Assert.True(Same(cyan, Pixel(letter, 150, 150)));
+        Assert.True(Same(white, Pixel(letter, 150, 250)));
+        for (int x = 0; x < 400; x += 20)
+        {
+            Assert.True(Same(white, Pixel(Picture(box), x, 200)));
+            Assert.True(Same(white, Pixel(Word(box), x, 50)));
+        }
+    }
+
+    [Fact]
     public void ATextureSwatchPaintsThatTextureAndTurningTexturesOffPaintsColourAgain()
     {
         Texture2D texture = Pattern(x => new Color32(3, (byte)x, 5, 255));

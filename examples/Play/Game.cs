@@ -51,7 +51,7 @@ public static class Game
         Host.RegisterAsset("UIPrefab/UI_AboutUs", AboutUs);
         Host.RegisterAsset("UIPrefab/UI_ADtip", ADTip);
         string path = "GamePrefab/2_maingame/";
-        foreach (string name in Names(typeof(GameData.AnimalType))) Host.RegisterAsset(path + name, () => MainGame(true));
+        foreach (string name in Names(typeof(GameData.AnimalType))) Host.RegisterAsset(path + name, () => Letter(MainGame(true)));
         foreach (string name in Names(typeof(GameData.FruitType))) Host.RegisterAsset(path + "1_fruit/" + name, () => MainGame(true));
         foreach (string name in Names(typeof(GameData.FoodType))) Host.RegisterAsset(path + "2_food/" + name, () => MainGame(true));
         foreach (string name in Names(typeof(GameData.VegetableType))) Host.RegisterAsset(path + "3_vegetable/" + name, () => MainGame(true));
@@ -263,6 +263,13 @@ public static class Game
         buttons.Find("btn_brush").GetComponent<Toggle>().isOn = true;
         buttons.gameObject.AddComponent<UI_toolbutton>();
         return game.gameObject;
+    }
+
+    // an animal page's third canvas, the letter to colour, right of the picture
+    static GameObject Letter(GameObject game)
+    {
+        Painter<DrawLetterController>(game.transform.Find("drawbox"), "letter_targetPic", "drawletter", new Vector2(150, 50), new Vector2(300, 300), true);
+        return game;
     }
 
     // the picture and its canvas, the canvas's corners LD and RU, its collider tagged for the painter
