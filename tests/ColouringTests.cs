@@ -28,8 +28,28 @@ public class ColouringTests : GameTest
         Stroke(CanvasPoint(drawPic, 100, y), CanvasPoint(drawPic, 300, y));
     }
 
+    // one quick move, and the finger lifts
+    static void Flick(Transform drawPic, int from, int to, int y)
+    {
+        Host.Press(CanvasPoint(drawPic, from, y));
+        Host.Frame(0.05f);
+        Host.Move(CanvasPoint(drawPic, to, y));
+        Host.Frame(0.05f);
+        Host.Release();
+        Host.Frame(0.05f);
+    }
+
     static Transform Picture(Transform box) { return box.Find("targetPic/DrawPic"); }
     static Transform Word(Transform box) { return box.Find("word_targetPic/DrawPic"); }
+    static Transform Letter(Transform box) { return box.Find("letter_targetPic/DrawPic"); }
+
+    // an animal's page, which has a letter too, after the animal pack is paid
+    static Transform LionPage()
+    {
+        Launch();
+        Buy("animal");
+        return OpenPage("animal", "lion");
+    }
 
     [Fact]
     public void TheChosenItemsPageIsBuiltQuitSavesItAndCameraAndEraserWork()
@@ -110,10 +130,14 @@ public class ColouringTests : GameTest
     {
         Launch();
         Assert.True(OpenPage("shape", "circle").Find("tip").gameObject.activeSelf);
+        Click("btn_camera");
+        Assert.True(Canvas.Find("game/maingame/drawbox/tip").gameObject.activeSelf);
         Click("btn_quit");
         Host.Run(0.1f);
         Click("shape/Content/star");
         Host.Run(0.2f);
+        Assert.False(Canvas.Find("game/maingame/drawbox/tip").gameObject.activeSelf);
+        Click("btn_camera");
         Assert.False(Canvas.Find("game/maingame/drawbox/tip").gameObject.activeSelf);
     }
 
@@ -177,10 +201,8 @@ public class ColouringTests : GameTest
     [Fact]
     public void OnAnAnimalPageASwatchColoursAStrokeAcrossTheLetterAndNotThePictureOrWord()
     {
-        Launch();
-        Buy("animal");
-        Transform box = OpenPage("animal", "lion");
-        Transform letter = box.Find("letter_targetPic/DrawPic");
+        Transform box = LionPage();
+        Transform letter = Letter(box);
         Host.Click(box.Find("Alltool/mask/brushContent/btn_7"));
         Stroke(CanvasPoint(letter, 50, 150), CanvasPoint(letter, 250, 150));
         Assert.True(Same(cyan, Pixel(letter, 150, 150)));
@@ -189,6 +211,38 @@ public class ColouringTests : GameTest
         {
             Assert.True(Same(white, Pixel(Picture(box), x, 200)));
             Assert.True(Same(white, Pixel(Word(box), x, 50)));
+        }
+    }
+
+    [Fact]
+    public void AQuickStrokeIsPaintedUpToTheFingerOnEveryCanvas()
+    {
+        Transform box = LionPage();
+        Transform letter = Letter(box);
+        Flick(Picture(box), 50, 350, 200);
+        Flick(Word(box), 50, 350, 50);
+        Flick(letter, 50, 250, 150);
+        Assert.True(Same(red, Pixel(Picture(box), 340, 200)));
+        Assert.True(Same(red, Pixel(Word(box), 340, 50)));
+        Assert.True(Same(red, Pixel(letter, 240, 150)));
+    }
+
+    [Fact]
+    public void ASprayTouchLiftedOnAFrameTheSprayWaitsLeavesEveryCanvasTouchable()
+    {
+        Transform box = LionPage();
+        Transform[] canvases = { Picture(box), Word(box), Letter(box) };
+        Host.Click(box.Find("alltoolBtn/btn_spray"));
+        foreach (Transform touched in canvases)
+        {
+            // the spray paints on every other frame: it waits in the third, where the finger lifts
+            Host.Press(CanvasPoint(touched, 100, 50));
+            Host.Frame(0.05f);
+            Host.Frame(0.05f);
+            Host.Release();
+            Host.Frame(0.05f);
+            foreach (Transform canvas in canvases)
+                Assert.True(canvas.GetComponent<BoxCollider2D>().enabled);
         }
     }
 
@@ -281,6 +335,15 @@ public class ColouringTests : GameTest
         Host.Click(locked.Find("btn_lock"));
         Assert.False(locked.gameObject.activeSelf);
         Assert.Equal(5, GameData.instance.GetColorNum());
+        // that reward is spent: a later interstitial or a sticker's ad keeps the colour picked since
+        Host.Click(box.Find("Alltool/mask/brushContent/btn_7"));
+        ADManager.instance.showInterstital("main");
+        Assert.Equal(7, GameData.instance.GetColorNum());
+        Host.Click(box.Find("alltoolBtn/btn_sticker"));
+        Host.Frame(0.05f);
+        Host.Click(box.Find("Alltool/mask/stickerContent/sticker5/lock/btn_lock"));
+        Assert.False(box.Find("Alltool/mask/stickerContent/sticker5/lock").gameObject.activeSelf);
+        Assert.Equal(7, GameData.instance.GetColorNum());
 
         ADManager.instance.rewardAdReady = false;
         Click("btn_eraser");

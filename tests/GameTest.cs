@@ -79,7 +79,7 @@ public abstract class GameTest : IDisposable
             Host.Move(Vector2.Lerp(from, to, (float)i / steps));
             Host.Frame(0.05f);
         }
-        // the painters' strokes trail the finger, and catch up while it rests
+        // the finger rests on the last point before it lifts
         Host.Run(0.5f);
         Host.Release();
         Host.Frame(0.05f);

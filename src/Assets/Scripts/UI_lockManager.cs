@@ -174,6 +174,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker5/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker5/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -184,6 +185,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker7/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker7/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -194,6 +196,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker12/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker12/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -204,6 +207,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker16/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker16/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -214,6 +218,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker19/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker19/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -224,6 +229,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker25/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker25/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -234,6 +240,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker29/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker29/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -244,6 +251,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker34/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker34/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -254,6 +262,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker35/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker35/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -264,6 +273,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker36/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker36/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -274,6 +284,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker37/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker37/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -284,6 +295,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker39/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker39/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -294,6 +306,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker41/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker41/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -304,6 +317,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker42/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker42/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -314,6 +328,7 @@ public class UI_lockmanager : MonoBehaviour {
             if (transform.Find("mask/stickerContent/sticker44/lock").GetComponent<LockCon>().canshowAd)
             {
                 cChoose = "mask/stickerContent/sticker44/lock";
+                cType = "sticker";
                 ADManager.instance.showRewardAd("free");
             }
             else
@@ -455,6 +470,7 @@ public class UI_lockmanager : MonoBehaviour {
                 default:
                     break;
             }
+            cChoose = string.Empty;
         }
 
     }

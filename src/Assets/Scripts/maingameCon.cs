@@ -156,6 +156,7 @@ public class maingameCon : MonoBehaviour {
 		//camerabtn
 		transform.Find("btn_camera").GetComponent<Button>().onClick.AddListener(() => {
 			AudioManager.instance.PlaySound ("camera");
+			bool tipShown = transform.Find ("game/maingame/drawbox/tip").gameObject.activeSelf;
 			transform.Find("game/maingame/bg").gameObject.SetActive(false);
 			transform.Find("game/maingame/bg_box").gameObject.SetActive(false);
 			transform.Find("btn_quit").gameObject.SetActive(false);
@@ -180,6 +181,7 @@ public class maingameCon : MonoBehaviour {
 			transform.Find ("game/maingame/drawbox/Alltool").gameObject.SetActive (true);
 			transform.Find ("game/maingame/drawbox/alltoolBtn").gameObject.SetActive (true);
 			transform.Find ("game/maingame/drawpartical").gameObject.SetActive (true);
+			transform.Find ("game/maingame/drawbox/tip").gameObject.SetActive (tipShown);
 			transform.Find ("shotbg").GetComponent<RectTransform> ().DOAnchorPosY (130, 1f).OnComplete (() => {
 				transform.Find ("shotbg").GetComponent<RectTransform> ().DOAnchorPosY (0, 1f).OnComplete (() => {
 					transform.Find ("shotbg").GetComponent<Image> ().DOFade (1, 0.5f).OnComplete (() => {

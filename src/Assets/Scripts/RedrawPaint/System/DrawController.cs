@@ -66,7 +66,7 @@ public class DrawController : MonoBehaviour {
             //喷枪
             if(isspray)
             {
-                if (spraytimer < 0.02f)
+                if (spraytimer < 0.02f && !Input.GetMouseButtonUp(0))
                 {
                     spraytimer += Time.deltaTime;
                     return;
@@ -94,9 +94,10 @@ public class DrawController : MonoBehaviour {
                         //点与点之间的间隔
                         if (Vector2.Distance(firstPos, currpos) > 5 && firstPos != Vector2.zero)
                         {
-                            for (int i = 0; i < Vector2.Distance(firstPos, currpos) / 3; i++)
+                            Vector2 startPos = firstPos;
+                            for (int i = 0; i < Vector2.Distance(startPos, currpos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(firstPos, currpos, i / Vector2.Distance(firstPos, currpos) / 3);
+                                firstPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
                                 if (!isDrawTex)
                                 {
                                     drawcolor.Draw(firstPos, drawcanvas, ColorTex);
@@ -304,7 +305,7 @@ public class DrawLetterController : MonoBehaviour
             //喷枪
             if (isspray)
             {
-                if (spraytimer < 0.02f)
+                if (spraytimer < 0.02f && !Input.GetMouseButtonUp(0))
                 {
                     spraytimer += Time.deltaTime;
                     return;
@@ -333,9 +334,10 @@ public class DrawLetterController : MonoBehaviour
                         //点与点之间的间隔
                         if (Vector2.Distance(firstPos, currpos) > 5 && firstPos != Vector2.zero)
                         {
-                            for (int i = 0; i < Vector2.Distance(firstPos, currpos) / 3; i++)
+                            Vector2 startPos = firstPos;
+                            for (int i = 0; i < Vector2.Distance(startPos, currpos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(firstPos, currpos, i / Vector2.Distance(firstPos, currpos) / 3);
+                                firstPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
                                 if (!isDrawTex)
                                 {
                                     drawcolor.DrawWord(firstPos, drawcanvas);

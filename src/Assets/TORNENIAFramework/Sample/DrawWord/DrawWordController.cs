@@ -63,7 +63,7 @@ public class DrawWordController : MonoBehaviour
             }
             if (isspray)
             {
-                if (spraytimer < 0.02f)
+                if (spraytimer < 0.02f && !Input.GetMouseButtonUp(0))
                 {
                     spraytimer += Time.deltaTime;
                     return;
@@ -85,9 +85,10 @@ public class DrawWordController : MonoBehaviour
                         Vector2 pointerPos = coordinate.TransformScreenToPixelPos(Input.mousePosition, ImageLeftDown, ImageRightUp, new Vector2(drawcanvas.width, drawcanvas.height));
                         if (Vector2.Distance(firstPos, pointerPos) > 5 && firstPos != Vector2.zero)
                         {
-                            for (int i = 0; i < Vector2.Distance(firstPos, pointerPos) / 3; i++)
+                            Vector2 startPos = firstPos;
+                            for (int i = 0; i < Vector2.Distance(startPos, pointerPos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(firstPos, pointerPos, i / Vector2.Distance(firstPos, pointerPos) / 3);
+                                firstPos = Vector2.Lerp(startPos, pointerPos, i * 3 / Vector2.Distance(startPos, pointerPos));
                                 if (!isDrawTex)
                                 {
                                     drawcolor.DrawWord(firstPos, drawcanvas);
