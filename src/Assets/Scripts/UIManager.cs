@@ -73,7 +73,7 @@ public class UIManager : MonoBehaviour {
             }
             // 只允许出现一个ParentalGate面板
             if (parentalGate==null) {
-                parentalGate = GameObject.Instantiate(parentalGatePrefab) as GameObject;
+                parentalGate = GameObject.Instantiate(parentalGatePrefab);
             }
             parentalGate.SetActive(true);
             parentalGate.GetComponent<ParentalGate>().RefreshText();
@@ -94,7 +94,7 @@ public class UIManager : MonoBehaviour {
             }
             // 只允许出现一个设置画面
             if (settingInst==null) {
-                settingInst = GameObject.Instantiate(settingPrefab) as GameObject;
+                settingInst = GameObject.Instantiate(settingPrefab);
             }
             settingInst.SetActive(true);
             settingInst.transform.SetParent(canvas);
@@ -115,7 +115,7 @@ public class UIManager : MonoBehaviour {
                 releaxPrefab=Resources.Load<GameObject>("Prefabs/Releax/Releax");
             }
             // 产生一个新的Releax游戏对象
-            GameObject releaxInst = GameObject.Instantiate(releaxPrefab) as GameObject;
+            GameObject releaxInst = GameObject.Instantiate(releaxPrefab);
             releaxInst.SetActive(true);
             releaxInst.transform.SetParent(canvas);
             releaxInst.transform.localScale = Vector3.one;
@@ -158,7 +158,7 @@ public class UIManager : MonoBehaviour {
             }
             if (gold ==null)
             {
-                gold = GameObject.Instantiate(goldPrefab) as GameObject;
+                gold = GameObject.Instantiate(goldPrefab);
                 var ancorpos = gold.GetComponent<RectTransform>().anchoredPosition;
 
                 gold.name = "gold";
@@ -189,7 +189,7 @@ public class UIManager : MonoBehaviour {
             if (animalshopPrefab==null) {
                 animalshopPrefab=Resources.Load<GameObject>("UIPrefab/UI_animalshop");
             }
-            var shop = GameObject.Instantiate(animalshopPrefab) as GameObject;
+            var shop = GameObject.Instantiate(animalshopPrefab);
             shop.name = "shop";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -212,7 +212,7 @@ public class UIManager : MonoBehaviour {
             if (fruitshopPrefab==null) {
                 fruitshopPrefab=Resources.Load<GameObject>("UIPrefab/UI_fruitshop");
             }
-            var shop = GameObject.Instantiate(fruitshopPrefab) as GameObject;
+            var shop = GameObject.Instantiate(fruitshopPrefab);
             shop.name = "shop";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -234,7 +234,7 @@ public class UIManager : MonoBehaviour {
             if (transportshopPrefab==null) {
                 transportshopPrefab=Resources.Load<GameObject>("UIPrefab/UI_transportshop");
             }
-            var shop = GameObject.Instantiate(transportshopPrefab) as GameObject;
+            var shop = GameObject.Instantiate(transportshopPrefab);
             shop.name = "shop";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -254,7 +254,7 @@ public class UIManager : MonoBehaviour {
             if (NoadsPrefab==null) {
                 NoadsPrefab=Resources.Load<GameObject>("UIPrefab/UI_removeads");
             }
-            var shop = GameObject.Instantiate(NoadsPrefab) as GameObject;
+            var shop = GameObject.Instantiate(NoadsPrefab);
             shop.name = "shop";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -275,7 +275,7 @@ public class UIManager : MonoBehaviour {
             if (EvalutePrefab==null) {
                 EvalutePrefab=Resources.Load<GameObject>("UIPrefab/UI_EvalutePage");
             }
-            var shop = GameObject.Instantiate(EvalutePrefab) as GameObject;
+            var shop = GameObject.Instantiate(EvalutePrefab);
             shop.name = "Evalute";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -296,7 +296,7 @@ public class UIManager : MonoBehaviour {
             if (ExchangePrefab==null) {
                 ExchangePrefab=Resources.Load<GameObject>("UIPrefab/UI_Exchange");
             }
-            var shop = GameObject.Instantiate(ExchangePrefab) as GameObject;
+            var shop = GameObject.Instantiate(ExchangePrefab);
             shop.name = "UI_Exchange";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -318,7 +318,7 @@ public class UIManager : MonoBehaviour {
             if (AboutPagePrefab==null) {
                 AboutPagePrefab=Resources.Load<GameObject>("UIPrefab/UI_AboutUs");
             }
-            var shop = GameObject.Instantiate(AboutPagePrefab) as GameObject;
+            var shop = GameObject.Instantiate(AboutPagePrefab);
             shop.name = "AboutUs";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);
@@ -339,7 +339,7 @@ public class UIManager : MonoBehaviour {
             if (ADshowPrefab==null) {
                 ADshowPrefab=Resources.Load<GameObject>("UIPrefab/UI_ADtip");
             }
-            var shop = GameObject.Instantiate(ADshowPrefab) as GameObject;
+            var shop = GameObject.Instantiate(ADshowPrefab);
             shop.name = "ADTip";
             shop.SetActive (true);
             shop.transform.SetParent (canvas);

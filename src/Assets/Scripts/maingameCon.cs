@@ -24,7 +24,7 @@ public class maingameCon : MonoBehaviour {
 			StartCoroutine (PlayName ());
 			go = Resources.Load (gamePrefabPath + GameData.instance.GetAnimalType ().ToString ()) as GameObject;
 			texPath = "Texture/1_animal/";
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -39,7 +39,7 @@ public class maingameCon : MonoBehaviour {
 		case GameData.AllLevel.number:
 			go = Resources.Load (gamePrefabPath + "numbergame") as GameObject;
 			texPath = "Texture/7_number/";
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -57,7 +57,7 @@ public class maingameCon : MonoBehaviour {
 		case GameData.AllLevel.shape:
 			go = Resources.Load (gamePrefabPath + "shapegame") as GameObject;
 			texPath = "Texture/3_shape/";
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -79,7 +79,7 @@ public class maingameCon : MonoBehaviour {
 			break;
 		case GameData.AllLevel.fruit:
 			go = Resources.Load (gamePrefabPath + "1_fruit/" + GameData.instance.GetFruitType ().ToString ()) as GameObject;
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -91,7 +91,7 @@ public class maingameCon : MonoBehaviour {
 		case GameData.AllLevel.transport:
 			go = Resources.Load (gamePrefabPath + "transportgame") as GameObject;
 			texPath= "Texture/10_transport/";
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -110,7 +110,7 @@ public class maingameCon : MonoBehaviour {
 			break;
 		case GameData.AllLevel.food:
 			go = Resources.Load (gamePrefabPath + "2_food/" + GameData.instance.GetFoodType().ToString ()) as GameObject;
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -121,7 +121,7 @@ public class maingameCon : MonoBehaviour {
 			break;
 		case GameData.AllLevel.vegetable:
 			go = Resources.Load (gamePrefabPath + "3_vegetable/" + GameData.instance.GetVegetableType().ToString ()) as GameObject;
-			go = Instantiate(go) as GameObject;
+			go = Instantiate(go);
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -207,7 +207,7 @@ public class maingameCon : MonoBehaviour {
 			case GameData.AllLevel.animal:
 				go = Resources.Load (gamePrefabPath + GameData.instance.GetAnimalType ().ToString()) as GameObject;
 				texPath = "Texture/1_animal/";
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -219,7 +219,7 @@ public class maingameCon : MonoBehaviour {
 			case GameData.AllLevel.number:
 				go = Resources.Load (gamePrefabPath + "numbergame") as GameObject;
 				texPath = "Texture/7_number/";
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -235,7 +235,7 @@ public class maingameCon : MonoBehaviour {
 			case GameData.AllLevel.shape:
 				go = Resources.Load (gamePrefabPath + "shapegame") as GameObject;
 				texPath = "Texture/3_shape/";
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -254,7 +254,7 @@ public class maingameCon : MonoBehaviour {
 				break;
 			case GameData.AllLevel.fruit:
 				go = Resources.Load (gamePrefabPath + "1_fruit/" + GameData.instance.GetFruitType ().ToString ()) as GameObject;
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -266,7 +266,7 @@ public class maingameCon : MonoBehaviour {
 			case GameData.AllLevel.transport:
 				go = Resources.Load (gamePrefabPath + "transportgame") as GameObject;
 				texPath= "Texture/10_transport/";
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -284,7 +284,7 @@ public class maingameCon : MonoBehaviour {
 				break;
 			case GameData.AllLevel.food:
 				go = Resources.Load (gamePrefabPath + "2_food/" + GameData.instance.GetFoodType ().ToString ()) as GameObject;
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
@@ -295,7 +295,7 @@ public class maingameCon : MonoBehaviour {
 				break;
 			case GameData.AllLevel.vegetable:
 				go = Resources.Load (gamePrefabPath + "3_vegetable/" + GameData.instance.GetVegetableType ().ToString ()) as GameObject;
-				go = Instantiate(go) as GameObject;
+				go = Instantiate(go);
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;

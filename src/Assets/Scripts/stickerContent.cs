@@ -183,7 +183,7 @@ public class stickerContent : MonoBehaviour
     private void GenerateSticker(string stickername,Vector3 sPoistion)
     {
         go = Resources.Load(stickerPrefabpath+stickername) as GameObject;
-        GameObject temp = GameObject.Instantiate(go) as GameObject;
+        GameObject temp = GameObject.Instantiate(go);
         temp.name = transform.parent.parent.parent.transform.Find("sticker/complete").childCount.ToString();
         temp.transform.SetParent(transform.parent.parent.parent.transform.Find("sticker/complete")) ;
         temp.transform.position = sPoistion;
