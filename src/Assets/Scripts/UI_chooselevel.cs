@@ -103,7 +103,7 @@ public class UI_chooselevel : MonoBehaviour
             sticker = GameObject.Instantiate(sticker);
             sticker.transform.SetParent(this.transform.Find("loading").transform);
             sticker.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            sticker.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
+            sticker.GetComponent<RectTransform>().localScale = Vector3.one;
         }
         else if (randomNum == 1)
         {
@@ -111,7 +111,7 @@ public class UI_chooselevel : MonoBehaviour
             sticker = GameObject.Instantiate(sticker);
             sticker.transform.SetParent(this.transform.Find("loading").transform);
             sticker.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            sticker.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
+            sticker.GetComponent<RectTransform>().localScale = Vector3.one;
         }
         else if (randomNum == 2)
         {
@@ -119,7 +119,7 @@ public class UI_chooselevel : MonoBehaviour
             sticker = GameObject.Instantiate(sticker);
             sticker.transform.SetParent(this.transform.Find("loading").transform);
             sticker.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            sticker.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f, 1f);
+            sticker.GetComponent<RectTransform>().localScale = Vector3.one;
         }
         yield return new WaitForSeconds(1f);
         if (GameData.instance.GetlevelType() == GameData.AllLevel.animal)

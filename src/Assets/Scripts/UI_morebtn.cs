@@ -242,7 +242,7 @@ public class UI_morebtn : MonoBehaviour
             }
             transform.Find("btn_more").GetComponent<Image>().sprite = Resources.Load<Sprite>(btnbgPath + currentBgNum.ToString());
             transform.Find("btn_more").GetComponent<RectTransform>().rotation = Quaternion.Euler(0f, 90f, 0f);
-            transform.Find("btn_more").GetComponent<RectTransform>().DORotateQuaternion(Quaternion.Euler(0f, 0f, 0f), 0.5f);
+            transform.Find("btn_more").GetComponent<RectTransform>().DORotateQuaternion(Quaternion.identity, 0.5f);
         }
     }
     private void backMore()

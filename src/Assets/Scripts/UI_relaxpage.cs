@@ -17,7 +17,7 @@ public class UI_relaxpage : MonoBehaviour
         }
         else
         {
-            transform.Find("btn_setting/txt_setting").GetComponent<RectTransform>().localRotation = Quaternion.Euler(0f, 0, 0f);
+            transform.Find("btn_setting/txt_setting").GetComponent<RectTransform>().localRotation = Quaternion.identity;
         }
         transform.Find("btn_setting/txt_setting").GetComponent<Text>().font = LanguageManager.instance.GetFont();
 
@@ -25,7 +25,7 @@ public class UI_relaxpage : MonoBehaviour
         transform.Find("btn_setting").GetComponent<Button>().onClick.AddListener(delegate {
             AudioManager.instance.PlayButtonSound();
             GameSettingCon.instance.gameObject.transform.SetParent(GameObject.Find("Canvas").transform);
-            GameSettingCon.instance.gameObject.transform.localScale = new Vector3(1, 1, 1);
+            GameSettingCon.instance.gameObject.transform.localScale = Vector3.one;
             GameSettingCon.instance.GetComponent<RectTransform>().offsetMax = Vector2.zero;
             GameSettingCon.instance.GetComponent<RectTransform>().offsetMin = Vector2.zero;
             GameSettingCon.instance.KeepEyeSetting();

@@ -67,7 +67,7 @@ public class UI_startscene : MonoBehaviour
         transform.Find("btn_parent").GetComponent<Button>().onClick.AddListener(delegate {
             AudioManager.instance.PlayButtonSound();
             GameSettingCon.instance.gameObject.transform.SetParent(GameObject.Find("Canvas").transform);
-            GameSettingCon.instance.gameObject.transform.localScale = new Vector3(1, 1, 1);
+            GameSettingCon.instance.gameObject.transform.localScale = Vector3.one;
             GameSettingCon.instance.GetComponent<RectTransform>().offsetMax = Vector2.zero;
             GameSettingCon.instance.GetComponent<RectTransform>().offsetMin = Vector2.zero;
             GameSettingCon.instance.normalSetting();

@@ -181,7 +181,7 @@ public class UI_toolbutton : MonoBehaviour
                 Vector2 anchoredPosition = transform.parent.transform.Find("tip").GetComponent<RectTransform>().anchoredPosition;
                 transform.parent.transform.Find("tip").GetComponent<RectTransform>().anchoredPosition3D = new Vector3(anchoredPosition.x, anchoredPosition.y, -10);
                 transform.parent.transform.Find("tip").GetComponent<RectTransform>().
-                DOAnchorPos(new Vector2(0, 0), 1).SetLoops(3).
+                DOAnchorPos(Vector2.zero, 1).SetLoops(3).
                 OnComplete((() => transform.parent.transform.Find("tip").GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 0)));
             }
 

@@ -28,7 +28,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 
@@ -43,7 +43,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			go.transform.Find ("drawbox/targetPic").GetComponent<Image> ().sprite = Resources.Load<Sprite> (texPath + "region/" + GameData.instance.GetNumberType ().ToString());
@@ -61,7 +61,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			go.transform.Find ("drawbox/targetPic").GetComponent<Image> ().sprite
@@ -83,7 +83,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			currentName = GameData.instance.GetFruitType ().ToString ();
@@ -95,7 +95,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			Debug.Log (texPath + "region/" + GameData.instance.GetTransportType ().ToString ());
@@ -114,7 +114,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			currentName = GameData.instance.GetFoodType ().ToString ();
@@ -125,7 +125,7 @@ public class maingameCon : MonoBehaviour {
 			go.name = "maingame";
 			go.transform.SetParent(transform.Find("game").transform);
 			go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-			go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+			go.GetComponent<RectTransform> ().localScale = Vector3.one;
 			go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 			go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 			currentName = GameData.instance.GetVegetableType ().ToString ();
@@ -211,7 +211,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				currentName = GameData.instance.GetAnimalType ().ToString ();
@@ -223,7 +223,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				go.transform.Find ("drawbox/targetPic").GetComponent<Image> ().sprite = Resources.Load<Sprite> (texPath + "region/" + GameData.instance.GetNumberType ().ToString());
@@ -239,7 +239,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				go.transform.Find ("drawbox/targetPic").GetComponent<Image> ().sprite
@@ -258,7 +258,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				currentName = GameData.instance.GetFruitType ().ToString ();
@@ -270,7 +270,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				go.transform.Find ("drawbox/targetPic").GetComponent<Image> ().sprite 
@@ -288,7 +288,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				currentName = GameData.instance.GetFoodType ().ToString ();
@@ -299,7 +299,7 @@ public class maingameCon : MonoBehaviour {
 				go.name = "maingame";
 				go.transform.SetParent(transform.Find("game").transform);
 				go.GetComponent<RectTransform> ().anchoredPosition3D = Vector3.zero;
-				go.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
+				go.GetComponent<RectTransform> ().localScale = Vector3.one;
 				go.GetComponent<RectTransform> ().offsetMax = Vector2.zero;
 				go.GetComponent<RectTransform> ().offsetMin = Vector2.zero;
 				currentName = GameData.instance.GetVegetableType ().ToString ();

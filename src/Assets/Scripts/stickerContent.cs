@@ -188,7 +188,7 @@ public class stickerContent : MonoBehaviour
         temp.transform.SetParent(transform.parent.parent.parent.transform.Find("sticker/complete")) ;
         temp.transform.position = sPoistion;
         temp.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(temp.transform.GetComponent<RectTransform>().anchoredPosition.x, temp.transform.GetComponent<RectTransform>().anchoredPosition.y, -1);
-        temp.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
+        temp.GetComponent<RectTransform>().localScale = Vector3.one;
     }
 
     //星星粒子的播放效果
