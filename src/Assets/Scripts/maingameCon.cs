@@ -12,7 +12,6 @@ public class maingameCon : MonoBehaviour {
 	private string particleTexPath = "Texture/8_particle/";
 	private Texture2D particleTex;
 
-	private static UnityEngine.Events.UnityAction ea;
 	void  Start (){		
 		GameData.instance.SetGameTime ();
 

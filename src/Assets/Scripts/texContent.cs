@@ -329,7 +329,7 @@ public class texContent : MonoBehaviour {
 	public void setTexColor4(){
 		if (currentColorNum != 4) {
 				MoveTex();				
-				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture" + 4,true);
+				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture4",true);
 				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().SetBrushShape(new brush_shape());	
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().DrawTexture(@"texture4",true);
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().SetBrushShape(new brush_shape());
@@ -344,7 +344,7 @@ public class texContent : MonoBehaviour {
 	public void setTexColor8(){
 		if (currentColorNum != 8) {
 				MoveTex();				
-				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture" + 8,true);
+				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture8",true);
 				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().SetBrushShape(new brush_shape());	
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().DrawTexture(@"texture8",true);
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().SetBrushShape(new brush_shape());
@@ -359,7 +359,7 @@ public class texContent : MonoBehaviour {
 	public void setTexColor12(){
 		if (currentColorNum != 12) {
 				MoveTex();				
-				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture" + 12,true);
+				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().DrawTexture(@"texture12",true);
 				transform.parent.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<DrawController>().SetBrushShape(new brush_shape());	
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().DrawTexture(@"texture12",true);
 				transform.parent.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<DrawWordController>().SetBrushShape(new brush_shape());

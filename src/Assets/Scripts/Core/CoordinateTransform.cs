@@ -28,7 +28,6 @@ public class CoordinateTransform
     /// <returns></returns>
     public Vector2 RandomGenerateUIPos(RectTransform MainCanvas,RectTransform parent)
     {
-        Vector2 ParentUISize = MainCanvas.sizeDelta;
         int x = UnityEngine.Random.Range((int)(UnityEngine.Screen.width * 0.3f), (int)(UnityEngine.Screen.width * 0.7f));
         int y = UnityEngine.Random.Range((int)(UnityEngine.Screen.height * 0.3f), (int)(UnityEngine.Screen.height * 0.7f));
         Vector2 tempPos = new Vector2(x, y);

@@ -29,8 +29,7 @@ public class LanguageManager
     public void LoadLanguage()
     {
 
-        var temps = Resources.Load<TextAsset>("Language/UI_Language").text;
-        UIjd = JsonMapper.ToObject(temps);
+        UIjd = JsonMapper.ToObject(Resources.Load<TextAsset>("Language/UI_Language").text);
         setLangeuage("ChineseSimplified");
     }
 

@@ -159,8 +159,6 @@ public class ParentalGate : MonoBehaviour {
 
     public void RefreshText()
     {
-        GameObject Game = GameObject.Find("Game");
-        
         date.Remove(0, date.Length);
         transform.Find("number/txt_date").GetComponent<Text>().text = date.ToString(); 
         //Language
