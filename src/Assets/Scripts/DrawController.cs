@@ -11,8 +11,8 @@ public class DrawController : MonoBehaviour {
     private int brushSize = 5;
 
     //上一个点的坐标
-    private Vector2 firstPos = Vector2.zero;
-    private DrawPic drawcolor;
+    private Vector2 lastPos = Vector2.zero;
+    private DrawPic drawPic;
     private bool isDrawTex = false;
     private Texture2D drawTex;
     private string Texpath = "Texture/4_texture/";
@@ -25,9 +25,9 @@ public class DrawController : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        drawcolor = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255),5);
+        drawPic = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255),5);
         drawcanvas = new Texture2D((int)this.transform.GetComponent<RectTransform>().sizeDelta.x, (int)this.transform.GetComponent<RectTransform>().sizeDelta.y);
-        drawcolor.ClearPic(drawcanvas);
+        drawPic.ClearPic(drawcanvas);
         transform.GetComponent<Image>().sprite = Sprite.Create(drawcanvas, new Rect(0, 0, drawcanvas.width, drawcanvas.height), new Vector2(0.5f, 0.5f));
         ImageLeftDown = Camera.main.WorldToScreenPoint(transform.Find("LD").transform.position);
         ImageRightUp = Camera.main.WorldToScreenPoint(transform.Find("RU").transform.position);
@@ -45,20 +45,20 @@ public class DrawController : MonoBehaviour {
                 {
                     if (hit2D.collider.gameObject.tag == "drawimage")
                     {
-                        firstPos = coordinate.TransformScreenToPixelPos(
+                        lastPos = coordinate.TransformScreenToPixelPos(
                                                 Input.mousePosition,
                                                 ImageLeftDown,
                                                 ImageRightUp
                                                 , new Vector2(drawcanvas.width, drawcanvas.height));
-                        drawcolor.SetTargetColor(ColorTex.GetPixel((int)firstPos.x, (int)firstPos.y));
-                        firstColorAlpha = ColorTex.GetPixel((int)firstPos.x, (int)firstPos.y).a;
+                        drawPic.SetTargetColor(ColorTex.GetPixel((int)lastPos.x, (int)lastPos.y));
+                        firstColorAlpha = ColorTex.GetPixel((int)lastPos.x, (int)lastPos.y).a;
                         transform.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = false;
                         if (transform.parent.parent.transform.Find("letter_targetPic")!=null)
                         transform.parent.parent.transform.Find("letter_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = false;
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
                     }
                 }
             }
@@ -74,7 +74,7 @@ public class DrawController : MonoBehaviour {
                 else
                 {
                     spraytimer = 0;
-                    firstPos = Vector2.zero;
+                    lastPos = Vector2.zero;
                 }
             }
 
@@ -92,19 +92,19 @@ public class DrawController : MonoBehaviour {
                                                 ImageRightUp
                                                 , new Vector2(drawcanvas.width, drawcanvas.height));
                         //点与点之间的间隔
-                        if (Vector2.Distance(firstPos, currpos) > 5 && firstPos != Vector2.zero)
+                        if (Vector2.Distance(lastPos, currpos) > 5 && lastPos != Vector2.zero)
                         {
-                            Vector2 startPos = firstPos;
+                            Vector2 startPos = lastPos;
                             for (int i = 0; i < Vector2.Distance(startPos, currpos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
+                                lastPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
                                 if (!isDrawTex)
                                 {
-                                    drawcolor.Draw(firstPos, drawcanvas, ColorTex);
+                                    drawPic.Draw(lastPos, drawcanvas, ColorTex);
                                 }
                                 else
                                 {
-                                    drawcolor.DrawTex(firstPos, drawcanvas, drawTex, ColorTex);
+                                    drawPic.DrawTex(lastPos, drawcanvas, drawTex, ColorTex);
                                 }
                             }
                             drawcanvas.Apply();
@@ -113,13 +113,13 @@ public class DrawController : MonoBehaviour {
                         {
                             if (!isDrawTex)
                             {
-                                drawcolor.Draw(currpos, drawcanvas, ColorTex);
+                                drawPic.Draw(currpos, drawcanvas, ColorTex);
                             }
                             else
                             {
-                                drawcolor.DrawTex(currpos, drawcanvas, drawTex, ColorTex);
+                                drawPic.DrawTex(currpos, drawcanvas, drawTex, ColorTex);
                             }
-                            firstPos = currpos;
+                            lastPos = currpos;
                             drawcanvas.Apply();
                         }
 
@@ -129,7 +129,7 @@ public class DrawController : MonoBehaviour {
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
 
                     }
 
@@ -139,8 +139,8 @@ public class DrawController : MonoBehaviour {
             //松手
             if (Input.GetMouseButtonUp(0))
             {
-                drawcolor.SetTargetColor(new Color32(255, 255, 255, 255));
-                firstPos = Vector2.zero;
+                drawPic.SetTargetColor(new Color32(255, 255, 255, 255));
+                lastPos = Vector2.zero;
                 transform.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = true;
                 if (transform.parent.parent.transform.Find("letter_targetPic") != null)
                 transform.parent.parent.transform.Find("letter_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = true;
@@ -192,9 +192,9 @@ public class DrawController : MonoBehaviour {
         }
     }
     //设置画笔颜色
-    public void SetBrushColor(Color32 colorD)
+    public void SetBrushColor(Color32 color)
     {
-        drawcolor.SetBrushColor(colorD);
+        drawPic.SetBrushColor(color);
     }
 
     //清除画布
@@ -213,9 +213,9 @@ public class DrawController : MonoBehaviour {
     }
 
     //绘制贴图
-    public void DrawTexture(string texname,bool tempdraw = false)
+    public void DrawTexture(string texname,bool draw = false)
     {
-        isDrawTex = tempdraw;
+        isDrawTex = draw;
         if (texname != string.Empty)
         {
             drawTex = Resources.Load(Texpath + texname) as Texture2D;
@@ -225,7 +225,7 @@ public class DrawController : MonoBehaviour {
     //设置画笔样子
     public void SetBrushShape(BrushShape shape)
     {
-        drawcolor.SetBrushShape(shape);
+        drawPic.SetBrushShape(shape);
     }
 
     //设置画笔大小
@@ -234,10 +234,10 @@ public class DrawController : MonoBehaviour {
         brushSize = brushsize;
     }
 
-    public void SetisSpray(bool temp)
+    public void SetisSpray(bool spray)
     {
         spraytimer = 0;
-        isspray = temp;
+        isspray = spray;
     }
 }
 
@@ -252,8 +252,8 @@ public class DrawLetterController : MonoBehaviour
     private int brushSize = 5;
 
     //上一个点的坐标
-    private Vector2 firstPos = Vector2.zero;
-    private DrawPic drawcolor;
+    private Vector2 lastPos = Vector2.zero;
+    private DrawPic drawPic;
     private bool isDrawTex = false;
     private Texture2D drawTex;
     private string Texpath = "Texture/4_texture/";
@@ -266,9 +266,9 @@ public class DrawLetterController : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        drawcolor = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255), 5);
+        drawPic = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255), 5);
         drawcanvas = new Texture2D((int)this.transform.GetComponent<RectTransform>().sizeDelta.x, (int)this.transform.GetComponent<RectTransform>().sizeDelta.y);
-        drawcolor.ClearPic(drawcanvas);
+        drawPic.ClearPic(drawcanvas);
         transform.GetComponent<Image>().sprite = Sprite.Create(drawcanvas, new Rect(0, 0, drawcanvas.width, drawcanvas.height), new Vector2(0.5f, 0.5f));
         ImageLeftDown = Camera.main.WorldToScreenPoint(transform.Find("LD").transform.position);
         ImageRightUp = Camera.main.WorldToScreenPoint(transform.Find("RU").transform.position);
@@ -286,18 +286,18 @@ public class DrawLetterController : MonoBehaviour
                 {
                     if (hit2D.collider.gameObject.tag == "drawletter")
                     {
-                        firstPos = coordinate.TransformScreenToPixelPos(
+                        lastPos = coordinate.TransformScreenToPixelPos(
                                                 Input.mousePosition,
                                                 ImageLeftDown,
                                                 ImageRightUp
                                                 , new Vector2(drawcanvas.width, drawcanvas.height));
                         transform.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = false;
                         transform.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = false;
-                        firstColorAlpha= ColorTex.GetPixel((int)firstPos.x, (int)firstPos.y).a;
+                        firstColorAlpha= ColorTex.GetPixel((int)lastPos.x, (int)lastPos.y).a;
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
                     }
                 }
             }
@@ -313,7 +313,7 @@ public class DrawLetterController : MonoBehaviour
                 else
                 {
                     spraytimer = 0;
-                    firstPos = Vector2.zero;
+                    lastPos = Vector2.zero;
                 }
             }
 
@@ -332,19 +332,19 @@ public class DrawLetterController : MonoBehaviour
                                                 ImageRightUp
                                                 , new Vector2(drawcanvas.width, drawcanvas.height));
                         //点与点之间的间隔
-                        if (Vector2.Distance(firstPos, currpos) > 5 && firstPos != Vector2.zero)
+                        if (Vector2.Distance(lastPos, currpos) > 5 && lastPos != Vector2.zero)
                         {
-                            Vector2 startPos = firstPos;
+                            Vector2 startPos = lastPos;
                             for (int i = 0; i < Vector2.Distance(startPos, currpos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
+                                lastPos = Vector2.Lerp(startPos, currpos, i * 3 / Vector2.Distance(startPos, currpos));
                                 if (!isDrawTex)
                                 {
-                                    drawcolor.DrawWord(firstPos, drawcanvas);
+                                    drawPic.DrawWord(lastPos, drawcanvas);
                                 }
                                 else
                                 {
-                                    drawcolor.DrawWordTex(firstPos, drawcanvas, drawTex);
+                                    drawPic.DrawWordTex(lastPos, drawcanvas, drawTex);
                                 }                             
                             }
                             drawcanvas.Apply();
@@ -354,13 +354,13 @@ public class DrawLetterController : MonoBehaviour
                         {
                             if (!isDrawTex)
                             {
-                                drawcolor.DrawWord(currpos, drawcanvas);
+                                drawPic.DrawWord(currpos, drawcanvas);
                             }
                             else
                             {
-                                drawcolor.DrawWordTex(currpos, drawcanvas, drawTex);
+                                drawPic.DrawWordTex(currpos, drawcanvas, drawTex);
                             }                         
-                            firstPos = currpos;
+                            lastPos = currpos;
                             drawcanvas.Apply();
                         }
 
@@ -370,7 +370,7 @@ public class DrawLetterController : MonoBehaviour
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
                     }
                 }
             }
@@ -378,8 +378,8 @@ public class DrawLetterController : MonoBehaviour
             //松手
             if (Input.GetMouseButtonUp(0))
             {
-                drawcolor.SetTargetColor(new Color32(255, 255, 255, 255));
-                firstPos = Vector2.zero;
+                drawPic.SetTargetColor(new Color32(255, 255, 255, 255));
+                lastPos = Vector2.zero;
                 transform.parent.parent.transform.Find("word_targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = true;
                 transform.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = true;
             }
@@ -420,9 +420,9 @@ public class DrawLetterController : MonoBehaviour
         }
     }
     //设置画笔颜色
-    public void SetBrushColor(Color32 colorD)
+    public void SetBrushColor(Color32 color)
     {
-        drawcolor.SetBrushColor(colorD);
+        drawPic.SetBrushColor(color);
     }
 
     //清除画布
@@ -441,9 +441,9 @@ public class DrawLetterController : MonoBehaviour
     }
 
     //绘制贴图
-    public void DrawTexture(string texname, bool tempdraw = false)
+    public void DrawTexture(string texname, bool draw = false)
     {
-        isDrawTex = tempdraw;
+        isDrawTex = draw;
         if (texname != string.Empty)
         {
             drawTex = Resources.Load(Texpath + texname) as Texture2D;
@@ -453,7 +453,7 @@ public class DrawLetterController : MonoBehaviour
     //设置画笔样子
     public void SetBrushShape(BrushShape shape)
     {
-        drawcolor.SetBrushShape(shape);
+        drawPic.SetBrushShape(shape);
     }
 
     //设置画笔大小
@@ -462,9 +462,9 @@ public class DrawLetterController : MonoBehaviour
         brushSize = brushsize;
     }
 
-    public void SetisSpray(bool temp)
+    public void SetisSpray(bool spray)
     {
         spraytimer = 0;
-        isspray = temp;
+        isspray = spray;
     }
 }

@@ -40,9 +40,9 @@ public class DrawPic {
         this.brushSize = brushsize;
     }
 
-    public void SetTargetColor(Color32 tempC)
+    public void SetTargetColor(Color32 color)
     {
-        targetColor = tempC;
+        targetColor = color;
     }
 
     //绘画函数

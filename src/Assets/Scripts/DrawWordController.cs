@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 public class DrawWordController : MonoBehaviour
 {
     Texture2D drawcanvas;
-    DrawPic drawcolor;
+    DrawPic drawPic;
 
     private Vector2 ImageLeftDown = Vector2.zero;            //世界坐标系下的左下坐标
 
@@ -17,7 +17,7 @@ public class DrawWordController : MonoBehaviour
     bool isDrawTex;
     Texture2D drawTex;
     string Texpath = "Texture/4_texture/";
-    Vector2 firstPos = Vector2.zero;
+    Vector2 lastPos = Vector2.zero;
     bool isspray;//喷漆状态
     float spraytimer;
     Texture2D ColorTex;
@@ -25,10 +25,10 @@ public class DrawWordController : MonoBehaviour
     float firstColorAlpha;
     void Start()
     {
-        drawcolor = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255), 5);
+        drawPic = new DrawPic(new brush_shape(), new Color32(232, 39, 86, 255), 5);
         Vector2 size = transform.GetComponent<RectTransform>().sizeDelta;
         drawcanvas = new Texture2D((int)size.x, (int)size.y);
-        drawcolor.ClearPic(drawcanvas);
+        drawPic.ClearPic(drawcanvas);
         transform.GetComponent<Image>().sprite = Sprite.Create(drawcanvas, new Rect(0, 0, drawcanvas.width, drawcanvas.height), new Vector2(0.5f, 0.5f));
         ImageLeftDown = Camera.main.WorldToScreenPoint(transform.Find("LD").transform.position);
         ImageRightUp = Camera.main.WorldToScreenPoint(transform.Find("RU").transform.position);
@@ -47,8 +47,8 @@ public class DrawWordController : MonoBehaviour
                 {
                     if (hit.collider.gameObject.tag == "drawword")
                     {
-                        firstPos = coordinate.TransformScreenToPixelPos(Input.mousePosition, ImageLeftDown, ImageRightUp, new Vector2(drawcanvas.width, drawcanvas.height));
-                        firstColorAlpha = ColorTex.GetPixel((int)firstPos.x, (int)firstPos.y).a;
+                        lastPos = coordinate.TransformScreenToPixelPos(Input.mousePosition, ImageLeftDown, ImageRightUp, new Vector2(drawcanvas.width, drawcanvas.height));
+                        firstColorAlpha = ColorTex.GetPixel((int)lastPos.x, (int)lastPos.y).a;
                         transform.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = false;
                         if (transform.parent.parent.transform.Find("letter_targetPic") != null)
                         {
@@ -57,7 +57,7 @@ public class DrawWordController : MonoBehaviour
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
                     }
                 }
             }
@@ -71,7 +71,7 @@ public class DrawWordController : MonoBehaviour
                 else
                 {
                     spraytimer = 0;
-                    firstPos = Vector2.zero;
+                    lastPos = Vector2.zero;
                 }
             }
             if (Input.GetMouseButton(0))
@@ -83,19 +83,19 @@ public class DrawWordController : MonoBehaviour
                     if (hit.collider.gameObject.tag == "drawword")
                     {
                         Vector2 pointerPos = coordinate.TransformScreenToPixelPos(Input.mousePosition, ImageLeftDown, ImageRightUp, new Vector2(drawcanvas.width, drawcanvas.height));
-                        if (Vector2.Distance(firstPos, pointerPos) > 5 && firstPos != Vector2.zero)
+                        if (Vector2.Distance(lastPos, pointerPos) > 5 && lastPos != Vector2.zero)
                         {
-                            Vector2 startPos = firstPos;
+                            Vector2 startPos = lastPos;
                             for (int i = 0; i < Vector2.Distance(startPos, pointerPos) / 3; i++)
                             {
-                                firstPos = Vector2.Lerp(startPos, pointerPos, i * 3 / Vector2.Distance(startPos, pointerPos));
+                                lastPos = Vector2.Lerp(startPos, pointerPos, i * 3 / Vector2.Distance(startPos, pointerPos));
                                 if (!isDrawTex)
                                 {
-                                    drawcolor.DrawWord(firstPos, drawcanvas);
+                                    drawPic.DrawWord(lastPos, drawcanvas);
                                 }
                                 else
                                 {
-                                    drawcolor.DrawWordTex(firstPos, drawcanvas, drawTex);
+                                    drawPic.DrawWordTex(lastPos, drawcanvas, drawTex);
                                 }
                             }
                             drawcanvas.Apply();
@@ -104,27 +104,27 @@ public class DrawWordController : MonoBehaviour
                         {
                             if (!isDrawTex)
                             {
-                                drawcolor.DrawWord(pointerPos, drawcanvas);
+                                drawPic.DrawWord(pointerPos, drawcanvas);
                             }
                             else
                             {
-                                drawcolor.DrawWordTex(pointerPos, drawcanvas, drawTex);
+                                drawPic.DrawWordTex(pointerPos, drawcanvas, drawTex);
                             }
-                            firstPos = pointerPos;
+                            lastPos = pointerPos;
                             drawcanvas.Apply();
                         }
                         AudioManager.instance.PlayToolSound();
                     }
                     else
                     {
-                        firstPos = Vector2.zero;
+                        lastPos = Vector2.zero;
                     }
                 }
             }
             if (Input.GetMouseButtonUp(0))
             {
-                drawcolor.SetTargetColor(new Color32(255, 255, 255, 255));
-                firstPos = Vector2.zero;
+                drawPic.SetTargetColor(new Color32(255, 255, 255, 255));
+                lastPos = Vector2.zero;
                 transform.parent.parent.transform.Find("targetPic/DrawPic").GetComponent<BoxCollider2D>().enabled = true;
                 if (transform.parent.parent.transform.Find("letter_targetPic") != null)
                 {
@@ -165,26 +165,26 @@ public class DrawWordController : MonoBehaviour
             }
         }
     }
-    public void SetBrushColor(Color32 colorD)
+    public void SetBrushColor(Color32 color)
     {
-        drawcolor.SetBrushColor(colorD);
+        drawPic.SetBrushColor(color);
     }
     public void ClearDrawCanvas()
     {
         if (drawcanvas != null)
         {
-            Color32[] colorz = new Color32[drawcanvas.width * drawcanvas.height];
-            for (int i = 0; i < colorz.Length; i++)
+            Color32[] pixels = new Color32[drawcanvas.width * drawcanvas.height];
+            for (int i = 0; i < pixels.Length; i++)
             {
-                colorz[i] = new Color32(255, 255, 255, 255);
+                pixels[i] = new Color32(255, 255, 255, 255);
             }
-            drawcanvas.SetPixels32(colorz);
+            drawcanvas.SetPixels32(pixels);
             drawcanvas.Apply();
         }
     }
-    public void DrawTexture(string texname, bool tempdraw = false)
+    public void DrawTexture(string texname, bool draw = false)
     {
-        isDrawTex = tempdraw;
+        isDrawTex = draw;
         if (texname != string.Empty)
         {
             drawTex = Resources.Load(Texpath + texname) as Texture2D;
@@ -192,15 +192,15 @@ public class DrawWordController : MonoBehaviour
     }
     public void SetBrushShape(BrushShape shape)
     {
-        drawcolor.SetBrushShape(shape);
+        drawPic.SetBrushShape(shape);
     }
     public void SetBrushSize(int brushsize)
     {
         brushSize = brushsize;
     }
-    public void SetisSpray(bool temp)
+    public void SetisSpray(bool spray)
     {
         spraytimer = 0;
-        isspray = temp;
+        isspray = spray;
     }
 }
