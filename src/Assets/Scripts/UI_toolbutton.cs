@@ -6,7 +6,7 @@ using DG.Tweening;
 public class UI_toolbutton : MonoBehaviour
 {
     bool ispencil;
-    bool isspary;
+    bool isspray;
     bool istex;
     bool issticker;
 	bool isbg;
@@ -23,7 +23,7 @@ public class UI_toolbutton : MonoBehaviour
         if (TipsManager.instance.GetisShowTips () &&
 			TipsManager.instance.Getcolorgame()) {
             ispencil = true;
-            isspary = true;
+            isspray = true;
 			istex = true;
 			issticker = true;
 			isbg = true;
@@ -34,10 +34,10 @@ public class UI_toolbutton : MonoBehaviour
 		}
     }
     
-    void pencilClick(bool pvalue)
+    void pencilClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if(pvalue)
+        if(isOn)
         {
 			transform.parent.transform.Find ("Alltool/mask").GetComponent<ScrollRect> ().content = 
                 transform.parent.transform.Find ("Alltool/mask/pencilContent").GetComponent<RectTransform> ();
@@ -64,10 +64,10 @@ public class UI_toolbutton : MonoBehaviour
 		}
     }
     
-    void brushClick(bool pvalue)
+    void brushClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if (pvalue)
+        if (isOn)
         {           
 			transform.parent.transform.Find ("Alltool/mask").GetComponent<ScrollRect> ().content = 
                 transform.parent.transform.Find ("Alltool/mask/brushContent").GetComponent<RectTransform> ();
@@ -83,14 +83,14 @@ public class UI_toolbutton : MonoBehaviour
 		}
     }
     
-    void sprayClick(bool pvalue)
+    void sprayClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if (pvalue)
+        if (isOn)
         {
-            if (isspary)
+            if (isspray)
             {
-                isspary = false;
+                isspray = false;
 
                 transform.parent.transform.Find("tip").GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
                 transform.parent.transform.Find("tip").GetComponent<RectTransform>().DOKill();
@@ -128,10 +128,10 @@ public class UI_toolbutton : MonoBehaviour
 		}
     }
     
-    void texClick(bool pvalue)
+    void texClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if (pvalue)
+        if (isOn)
         {
             if (istex)
             {
@@ -166,10 +166,10 @@ public class UI_toolbutton : MonoBehaviour
 		}
     }
 
-    void stickerClick(bool pvalue)
+    void stickerClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if (pvalue)
+        if (isOn)
         {
             if (issticker)
             {
@@ -200,8 +200,8 @@ public class UI_toolbutton : MonoBehaviour
 			}
 
 			transform.parent.transform.Find ("Alltool/mask/stickerContent").GetComponent<stickerContent> ().enabled = true;
-			foreach (Transform k in transform.parent.transform.Find("sticker/complete")) {
-                k.GetComponent<BoxCollider2D>().enabled = true;
+			foreach (Transform sticker in transform.parent.transform.Find("sticker/complete")) {
+                sticker.GetComponent<BoxCollider2D>().enabled = true;
 			}
 		} else {
 			transform.parent.transform.Find ("Alltool/mask/stickerContent").GetComponent<stickerContent> ().SetFirstState ();
@@ -217,16 +217,16 @@ public class UI_toolbutton : MonoBehaviour
 
 			transform.parent.transform.Find ("Alltool/mask/stickerContent").GetComponent<stickerContent> ().enabled = false;
 
-			foreach (Transform k in transform.parent.transform.Find("sticker/complete")) {
-                k.GetComponent<BoxCollider2D>().enabled = false;
+			foreach (Transform sticker in transform.parent.transform.Find("sticker/complete")) {
+                sticker.GetComponent<BoxCollider2D>().enabled = false;
 			}
 		}
     }
    
-    void bgClick(bool pvalue)
+    void bgClick(bool isOn)
     {
 		AudioManager.instance.PlayButtonSound ();
-        if (pvalue)
+        if (isOn)
         {
 			if (isbg)
 			{
@@ -235,10 +235,10 @@ public class UI_toolbutton : MonoBehaviour
 				transform.parent.transform.Find ("tip").GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 255);
 				transform.parent.transform.Find ("tip").GetComponent<RectTransform>().DOKill();
 				transform.parent.transform.Find ("tip").transform.position = transform.parent.transform.Find ("Alltool/mask/bgContent/btn_4").transform.position;
-				Vector2 ap = transform.parent.transform.Find ("tip").GetComponent<RectTransform>().anchoredPosition;
-				transform.parent.transform.Find ("tip").GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (ap.x + 10, ap.y + 10, -10);
+				Vector2 anchoredPosition = transform.parent.transform.Find ("tip").GetComponent<RectTransform>().anchoredPosition;
+				transform.parent.transform.Find ("tip").GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (anchoredPosition.x + 10, anchoredPosition.y + 10, -10);
                 transform.parent.transform.Find("tip").GetComponent<RectTransform>().
-				DOAnchorPosY (ap.y + 20, 1).SetLoops(3).
+				DOAnchorPosY (anchoredPosition.y + 20, 1).SetLoops(3).
 				OnComplete((() => transform.parent.transform.Find ("tip").GetComponent<SpriteRenderer>().color = new Color32(255, 255, 255, 0)));
 			}
 

@@ -25,7 +25,7 @@ public class stickerContent : MonoBehaviour
 
   int randomNum = 1; 
 
-    Vector3 tempPos = Vector3.zero;
+    Vector3 anchoredPos = Vector3.zero;
     // Use this for initialization
     void Start()
     {
@@ -109,18 +109,18 @@ public class stickerContent : MonoBehaviour
                 //如果贴纸弹出框是显示的，即触发了贴纸的滑块操作
                 if (transform.parent.parent.parent.Find("target").gameObject.activeSelf)
                 {
-                    tempPos = transform.parent.parent.parent.Find("target").GetComponent<RectTransform>().anchoredPosition;
+                    anchoredPos = transform.parent.parent.parent.Find("target").GetComponent<RectTransform>().anchoredPosition;
                     //如果贴纸挪到目标页面区域内
-                    if (tempPos.x < 240 && tempPos.y < 280 && tempPos.y > -380 && tempPos.x > -520)
+                    if (anchoredPos.x < 240 && anchoredPos.y < 280 && anchoredPos.y > -380 && anchoredPos.x > -520)
                     {
                         GenerateSticker(currentTarget.gameObject.name, transform.parent.parent.parent.Find("target").gameObject.transform.position);
                         randomNum = Random.Range(1, 3);
                         AudioManager.instance.PlaySound("sticker_" + randomNum);
 						transform.parent.parent.parent.parent.transform.Find("starsticker").transform.position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                        tempPos = transform.parent.parent.parent.parent.transform.Find("starsticker").GetComponent<RectTransform>().anchoredPosition;
-                        transform.parent.parent.parent.parent.transform.Find("starsticker").GetComponent<RectTransform>().anchoredPosition3D = new Vector3(tempPos.x, tempPos.y, -10);
+                        anchoredPos = transform.parent.parent.parent.parent.transform.Find("starsticker").GetComponent<RectTransform>().anchoredPosition;
+                        transform.parent.parent.parent.parent.transform.Find("starsticker").GetComponent<RectTransform>().anchoredPosition3D = new Vector3(anchoredPos.x, anchoredPos.y, -10);
 
-                        StartCoroutine(showStarPartcle());
+                        StartCoroutine(showStarParticle());
                     }
                     transform.parent.parent.parent.Find("target").gameObject.SetActive(false);
                     currentTarget.gameObject.SetActive(true);
@@ -146,10 +146,10 @@ public class stickerContent : MonoBehaviour
     }
 
     //检测手势方向
-    public moveDirection GetMoveDirection(Vector2 kolaPos, Vector2 mousePos)//From a to b
+    public moveDirection GetMoveDirection(Vector2 startPos, Vector2 mousePos)//From a to b
     {
-        float angle = Vector2.Angle(mousePos - kolaPos, Vector2.right);
-        if (kolaPos.y > mousePos.y)
+        float angle = Vector2.Angle(mousePos - startPos, Vector2.right);
+        if (startPos.y > mousePos.y)
         {
             angle = 360 - angle;
         }
@@ -179,20 +179,20 @@ public class stickerContent : MonoBehaviour
     /// 生成贴纸
     /// </summary>
     /// <param name="stickername"></param>
-    /// <param name="sPoistion"></param>
-    private void GenerateSticker(string stickername,Vector3 sPoistion)
+    /// <param name="position"></param>
+    private void GenerateSticker(string stickername,Vector3 position)
     {
         go = Resources.Load(stickerPrefabpath+stickername) as GameObject;
-        GameObject temp = GameObject.Instantiate(go);
-        temp.name = transform.parent.parent.parent.transform.Find("sticker/complete").childCount.ToString();
-        temp.transform.SetParent(transform.parent.parent.parent.transform.Find("sticker/complete")) ;
-        temp.transform.position = sPoistion;
-        temp.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(temp.transform.GetComponent<RectTransform>().anchoredPosition.x, temp.transform.GetComponent<RectTransform>().anchoredPosition.y, -1);
-        temp.GetComponent<RectTransform>().localScale = Vector3.one;
+        GameObject sticker = GameObject.Instantiate(go);
+        sticker.name = transform.parent.parent.parent.transform.Find("sticker/complete").childCount.ToString();
+        sticker.transform.SetParent(transform.parent.parent.parent.transform.Find("sticker/complete")) ;
+        sticker.transform.position = position;
+        sticker.transform.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(sticker.transform.GetComponent<RectTransform>().anchoredPosition.x, sticker.transform.GetComponent<RectTransform>().anchoredPosition.y, -1);
+        sticker.GetComponent<RectTransform>().localScale = Vector3.one;
     }
 
     //星星粒子的播放效果
-    private IEnumerator showStarPartcle()
+    private IEnumerator showStarParticle()
     {
         transform.parent.parent.parent.parent.transform.Find("starsticker").gameObject.SetActive(true);
 
