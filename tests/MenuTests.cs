@@ -105,7 +105,7 @@ public class MenuTests : GameTest
             Buy("animal");
             Buy("fruit");
             Buy("transport");
-            LanguageManager.instance.setLangeuage("ChineseSimplified");
+            LanguageManager.instance.setLanguage("ChineseSimplified");
             OpenPage(picks[i, 0], picks[i, 1]);
             Assert.Same(clip, Source("voice").clip);
             Assert.NotNull(Canvas.GetComponent<maingameCon>());

@@ -161,7 +161,7 @@ public class ParentTests : GameTest
     public void EachMoreGamesButtonOpensItsAddressAfterTheBirthYearCheck()
     {
         Launch();
-        LanguageManager.instance.setLangeuage("English");
+        LanguageManager.instance.setLanguage("English");
         Click("morebtn/btn_more");
         Assert.True(Canvas.Find("morebtn/more/Rect/Content/English").gameObject.activeSelf);
         Assert.False(Canvas.Find("morebtn/more/Rect/Content/Chinese").gameObject.activeSelf);
@@ -227,8 +227,8 @@ public class ParentTests : GameTest
     public void TheRelaxPageShowsTheTimeAndCloseNowOpensTheEyeCareSettings()
     {
         Launch();
-        LanguageManager.instance.setLangeuage("French");
-        Transform relax = UIManager.instance.ShowReleax(Canvas).transform;
+        LanguageManager.instance.setLanguage("French");
+        Transform relax = UIManager.instance.ShowRelax(Canvas).transform;
         relax.GetComponent<UI_relaxpage>().SetTime(65);
         Assert.Equal("1:05", relax.Find("bg_time/txt_time").GetComponent<Text>().text);
         relax.GetComponent<UI_relaxpage>().SetTime(600);

@@ -12,12 +12,12 @@ public class SystemTests : GameTest
         Host.RegisterAsset("Font/English", () => english);
         Host.RegisterAsset("Font/Russian", () => russian);
         Launch();
-        LanguageManager.instance.setLangeuage("German");
+        LanguageManager.instance.setLanguage("German");
         Assert.Equal("Bewerte uns", LanguageManager.instance.GetTargetStr("Rate Us"));
         Assert.Same(english, LanguageManager.instance.GetFont());
         Assert.Equal("", LanguageManager.instance.GetTargetStr("No such key"));
 
-        LanguageManager.instance.setLangeuage("Russian");
+        LanguageManager.instance.setLanguage("Russian");
         ParentalGate gate = UIManager.instance.ShowParentalGate(Canvas);
         Assert.Equal("Вы взрослый?", gate.transform.Find("number/txt_msg1").GetComponent<Text>().text);
         Assert.Same(russian, gate.transform.Find("number/txt_msg3").GetComponent<Text>().font);
@@ -26,7 +26,7 @@ public class SystemTests : GameTest
 
         foreach (string language in new[] { "English", "Portuguese", "French", "German", "Spanish", "Russian", "Italian", "ChineseSimplified", "ChineseTraditional", "Korean", "Dutch", "Japanese" })
         {
-            LanguageManager.instance.setLangeuage(language);
+            LanguageManager.instance.setLanguage(language);
             Assert.Equal(language, LanguageManager.instance.GetLanguageName());
             foreach (string key in new[] { "Are you a grown-up?", "Please enter your year of birth.", "Message", "Close Now", "Rate Us", "Settings", "Eye Care" })
                 Assert.NotEqual("", LanguageManager.instance.GetTargetStr(key));
@@ -99,7 +99,7 @@ public class SystemTests : GameTest
     public void TheEyeBlinksOnATouchThenAlternatesEveryHalfOfFiveSeconds()
     {
         Launch();
-        Animator eye = UIManager.instance.ShowReleax(Canvas).transform.Find("eye").GetComponent<Animator>();
+        Animator eye = UIManager.instance.ShowRelax(Canvas).transform.Find("eye").GetComponent<Animator>();
         Host.Frame(0.05f);
         Assert.False(eye.GetCurrentAnimatorStateInfo(0).IsName("blink"));
         Host.Press(new Vector2(10, 10));
@@ -119,10 +119,10 @@ public class SystemTests : GameTest
         AudioClip english = Clip("Sound/Voice/English/red");
         AudioClip pencil = Clip("Sound/Tool/pencil", 1);
         Launch();
-        LanguageManager.instance.setLangeuage("ChineseTraditional");
+        LanguageManager.instance.setLanguage("ChineseTraditional");
         AudioManager.instance.PlayEnglishVoice("red");
         Assert.Same(chinese, Source("voice").clip);
-        LanguageManager.instance.setLangeuage("Korean");
+        LanguageManager.instance.setLanguage("Korean");
         AudioManager.instance.PlayEnglishVoice("red");
         Assert.Same(english, Source("voice").clip);
 

@@ -19,7 +19,7 @@ public class LoadTexFromIO
     /// <summary>
     /// 从文件读取图片，生成该大小的Sprite
     /// </summary>
-    public Sprite LoadTexure(string path, int width, int height)
+    public Sprite LoadTexture(string path, int width, int height)
     {
         Texture2D tex = new Texture2D(width, height);
         tex.LoadImage(File.ReadAllBytes(path));

@@ -16,9 +16,9 @@ public class TipsManager
         }
     }
 
-    public void SetisShowTips(bool temp)
+    public void SetisShowTips(bool isShow)
     {
-        isShowTips = temp;
+        isShowTips = isShow;
     }
 
     public bool GetisShowTips()

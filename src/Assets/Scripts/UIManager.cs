@@ -109,25 +109,25 @@ public class UIManager : MonoBehaviour {
     private static GameObject settingInst;
 
 
-    public GameObject ShowReleax(Transform canvas){
+    public GameObject ShowRelax(Transform canvas){
         if (canvas!=null) {
-            if (releaxPrefab==null) {
-                releaxPrefab=Resources.Load<GameObject>("Prefabs/Releax/Releax");
+            if (relaxPrefab==null) {
+                relaxPrefab=Resources.Load<GameObject>("Prefabs/Releax/Releax");
             }
             // 产生一个新的Releax游戏对象
-            GameObject releaxInst = GameObject.Instantiate(releaxPrefab);
-            releaxInst.SetActive(true);
-            releaxInst.transform.SetParent(canvas);
-            releaxInst.transform.localScale = Vector3.one;
-            releaxInst.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-            releaxInst.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+            GameObject relaxInst = GameObject.Instantiate(relaxPrefab);
+            relaxInst.SetActive(true);
+            relaxInst.transform.SetParent(canvas);
+            relaxInst.transform.localScale = Vector3.one;
+            relaxInst.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+            relaxInst.GetComponent<RectTransform>().offsetMin = Vector2.zero;
 
-            return releaxInst;
+            return relaxInst;
         }
         return null;
 
     }
-    private static GameObject releaxPrefab;
+    private static GameObject relaxPrefab;
 
     public Vector2 GetScreenSize(){
         if (screenWidth>=0 && screenHeight>=0) {
@@ -159,13 +159,13 @@ public class UIManager : MonoBehaviour {
             if (gold ==null)
             {
                 gold = GameObject.Instantiate(goldPrefab);
-                var ancorpos = gold.GetComponent<RectTransform>().anchoredPosition;
+                var anchoredPos = gold.GetComponent<RectTransform>().anchoredPosition;
 
                 gold.name = "gold";
                 gold.SetActive (true);
                 gold.transform.SetParent (canvas);
                 gold.transform.localScale = Vector3.one;
-                gold.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (ancorpos.x, ancorpos.y, 0);
+                gold.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (anchoredPos.x, anchoredPos.y, 0);
                 gold.transform.Find("txt_goldnum").GetComponent<Text>().text =  PlayerPrefs.GetInt("goldnum").ToString();
 
             }
@@ -275,14 +275,14 @@ public class UIManager : MonoBehaviour {
             if (EvalutePrefab==null) {
                 EvalutePrefab=Resources.Load<GameObject>("UIPrefab/UI_EvalutePage");
             }
-            var shop = GameObject.Instantiate(EvalutePrefab);
-            shop.name = "Evalute";
-            shop.SetActive (true);
-            shop.transform.SetParent (canvas);
-            shop.transform.localScale = Vector3.one;
-            shop.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            shop.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-            shop.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+            var page = GameObject.Instantiate(EvalutePrefab);
+            page.name = "Evalute";
+            page.SetActive (true);
+            page.transform.SetParent (canvas);
+            page.transform.localScale = Vector3.one;
+            page.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+            page.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+            page.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         }
     }
     private static GameObject EvalutePrefab;
@@ -296,14 +296,14 @@ public class UIManager : MonoBehaviour {
             if (ExchangePrefab==null) {
                 ExchangePrefab=Resources.Load<GameObject>("UIPrefab/UI_Exchange");
             }
-            var shop = GameObject.Instantiate(ExchangePrefab);
-            shop.name = "UI_Exchange";
-            shop.SetActive (true);
-            shop.transform.SetParent (canvas);
-            shop.transform.localScale = Vector3.one;
-            shop.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            shop.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-            shop.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+            var page = GameObject.Instantiate(ExchangePrefab);
+            page.name = "UI_Exchange";
+            page.SetActive (true);
+            page.transform.SetParent (canvas);
+            page.transform.localScale = Vector3.one;
+            page.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+            page.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+            page.GetComponent<RectTransform>().offsetMin = Vector2.zero;
 
         }
     }
@@ -318,14 +318,14 @@ public class UIManager : MonoBehaviour {
             if (AboutPagePrefab==null) {
                 AboutPagePrefab=Resources.Load<GameObject>("UIPrefab/UI_AboutUs");
             }
-            var shop = GameObject.Instantiate(AboutPagePrefab);
-            shop.name = "AboutUs";
-            shop.SetActive (true);
-            shop.transform.SetParent (canvas);
-            shop.transform.localScale = Vector3.one;
-            shop.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            shop.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-            shop.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+            var page = GameObject.Instantiate(AboutPagePrefab);
+            page.name = "AboutUs";
+            page.SetActive (true);
+            page.transform.SetParent (canvas);
+            page.transform.localScale = Vector3.one;
+            page.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+            page.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+            page.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         }
     }
     private static GameObject AboutPagePrefab;
@@ -339,14 +339,14 @@ public class UIManager : MonoBehaviour {
             if (ADshowPrefab==null) {
                 ADshowPrefab=Resources.Load<GameObject>("UIPrefab/UI_ADtip");
             }
-            var shop = GameObject.Instantiate(ADshowPrefab);
-            shop.name = "ADTip";
-            shop.SetActive (true);
-            shop.transform.SetParent (canvas);
-            shop.transform.localScale = Vector3.one;
-            shop.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
-            shop.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-            shop.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+            var page = GameObject.Instantiate(ADshowPrefab);
+            page.name = "ADTip";
+            page.SetActive (true);
+            page.transform.SetParent (canvas);
+            page.transform.localScale = Vector3.one;
+            page.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+            page.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+            page.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         }
     }
     private static GameObject ADshowPrefab;

@@ -124,71 +124,71 @@ public class UI_chooselevel : MonoBehaviour
         yield return new WaitForSeconds(1f);
         if (GameData.instance.GetlevelType() == GameData.AllLevel.animal)
         {
-            foreach (Transform change in this.transform.Find("animal/Content").transform)
+            foreach (Transform item in this.transform.Find("animal/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.number)
         {
-            foreach (Transform change in this.transform.Find("number/Content").transform)
+            foreach (Transform item in this.transform.Find("number/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.shape)
         {
-            foreach (Transform change in this.transform.Find("shape/Content").transform)
+            foreach (Transform item in this.transform.Find("shape/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.fruit)
         {
-            foreach (Transform change in this.transform.Find("fruit/Content").transform)
+            foreach (Transform item in this.transform.Find("fruit/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.transport)
         {
-            foreach (Transform change in this.transform.Find("transport/Content").transform)
+            foreach (Transform item in this.transform.Find("transport/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.food)
         {
-            foreach (Transform change in this.transform.Find("food/Content").transform)
+            foreach (Transform item in this.transform.Find("food/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }
         else if (GameData.instance.GetlevelType() == GameData.AllLevel.vegetable)
         {
-            foreach (Transform change in this.transform.Find("vegetable/Content").transform)
+            foreach (Transform item in this.transform.Find("vegetable/Content").transform)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + change.gameObject.name + ".png"))
+                if (File.Exists(Application.persistentDataPath + "/" + item.gameObject.name + ".png"))
                 {
-                    change.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexure(Application.persistentDataPath + "/" + change.gameObject.name + ".png", 205, 175);
+                    item.transform.Find("target").GetComponent<Image>().sprite = LoadTexFromIO.instance.LoadTexture(Application.persistentDataPath + "/" + item.gameObject.name + ".png", 205, 175);
                 }
             }
         }

@@ -30,9 +30,9 @@ public class CoordinateTransform
     {
         int x = UnityEngine.Random.Range((int)(UnityEngine.Screen.width * 0.3f), (int)(UnityEngine.Screen.width * 0.7f));
         int y = UnityEngine.Random.Range((int)(UnityEngine.Screen.height * 0.3f), (int)(UnityEngine.Screen.height * 0.7f));
-        Vector2 tempPos = new Vector2(x, y);
+        Vector2 screenPos = new Vector2(x, y);
         Vector2 localPos = Vector2.zero;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, tempPos, Camera.main, out localPos);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(parent, screenPos, Camera.main, out localPos);
         return localPos;
     }
     /// <summary>

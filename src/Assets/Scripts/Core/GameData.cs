@@ -170,10 +170,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置等级种类
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetLevelType(AllLevel temp)
+    /// <param name="level"></param>
+    public void SetLevelType(AllLevel level)
     {
-        clevel = temp;
+        clevel = level;
     }
     /// <summary>
     /// 获取等级种类
@@ -186,10 +186,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置当前形状类型
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetShapeType(ShapeType temp)
+    /// <param name="type"></param>
+    public void SetShapeType(ShapeType type)
     {
-        cShape = temp;
+        cShape = type;
     }
     /// <summary>
     /// 获取当前形状种类
@@ -201,10 +201,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置当前动物种类
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetAnimalType(AnimalType temp)
+    /// <param name="type"></param>
+    public void SetAnimalType(AnimalType type)
     {
-        cAnimal = temp;
+        cAnimal = type;
     }
     /// <summary>
     /// 获取当前动物种类
@@ -216,10 +216,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置数字种类
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetNumberType(NumberType temp)
+    /// <param name="type"></param>
+    public void SetNumberType(NumberType type)
     {
-        cNumber = temp;
+        cNumber = type;
     }
     /// <summary>
     /// 获取数字种类
@@ -232,10 +232,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置水果种类
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetFruitType(FruitType temp)
+    /// <param name="type"></param>
+    public void SetFruitType(FruitType type)
     {
-        cfruit = temp;
+        cfruit = type;
     }
     /// <summary>
     /// 获取当前水果类型
@@ -248,10 +248,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置当前交通工具类型
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetTransportType(TransportType temp)
+    /// <param name="type"></param>
+    public void SetTransportType(TransportType type)
     {
-        cTransport = temp;
+        cTransport = type;
     }
     /// <summary>
     /// 获取当前交通工具类型
@@ -264,10 +264,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置当前食物类型
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetFoodType(FoodType temp)
+    /// <param name="type"></param>
+    public void SetFoodType(FoodType type)
     {
-        cfood = temp;
+        cfood = type;
     }
     /// <summary>
     /// 获取当前食物类型
@@ -280,10 +280,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置当前蔬菜类型
     /// </summary>
-    /// <param name="temp"></param>
-    public void SetVegetableType(VegetableType temp)
+    /// <param name="type"></param>
+    public void SetVegetableType(VegetableType type)
     {
-        cvegetable = temp;
+        cvegetable = type;
     }
     /// <summary>
     /// 获取当前蔬菜类型
@@ -308,10 +308,10 @@ public class GameData : MonoBehaviour
     /// <summary>
     /// 设置拼块颜色数量
     /// </summary>
-    /// <param name="tempN"></param>
-    public void SetColorNum(int tempN)
+    /// <param name="num"></param>
+    public void SetColorNum(int num)
     {
-        cColorNum = tempN;
+        cColorNum = num;
     }
 
     public void isShowEvalute()
@@ -340,8 +340,8 @@ public class GameData : MonoBehaviour
     {
         if (time == string.Empty)
             return true;
-        TimeSpan ts1 = DateTime.Now - Convert.ToDateTime(time);
-        if (ts1.Days < 1)
+        TimeSpan elapsed = DateTime.Now - Convert.ToDateTime(time);
+        if (elapsed.Days < 1)
         {
             return false;
         }

@@ -30,14 +30,14 @@ public class LanguageManager
     {
 
         UIjd = JsonMapper.ToObject(Resources.Load<TextAsset>("Language/UI_Language").text);
-        setLangeuage("ChineseSimplified");
+        setLanguage("ChineseSimplified");
     }
 
     /// <summary>
     /// 设置当前语言
     /// </summary>
     /// <param name="country"></param>
-    public void setLangeuage(string country)
+    public void setLanguage(string country)
     {
         CurrentLanguageName = country;
         switch (country)
@@ -136,55 +136,55 @@ public class LanguageManager
         switch (Application.systemLanguage.ToString())
         {
             case "English":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "ChineseSimplified":
-                setLangeuage("ChineseSimplified");
+                setLanguage("ChineseSimplified");
                 AudioManager.instance.SetVoiceLoadPath("ChineseSimplified");
                 break;
             case "ChineseTraditional":
-                setLangeuage("ChineseSimplified");
+                setLanguage("ChineseSimplified");
                 AudioManager.instance.SetVoiceLoadPath("ChineseSimplified");
                 break;
             case "Korean":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Portuguese":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "French":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "German":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Spanish":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Russian":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Italian":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Dutch":
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             case "Japanese":
-                setLangeuage("Japanese");
+                setLanguage("Japanese");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
             default:
-                setLangeuage("English");
+                setLanguage("English");
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
         }
