@@ -138,11 +138,21 @@ public class ParentTests : GameTest
 
         Click("Evalute/btn_yes");
         Host.Frame(0.05f);
+        ParentalGate declined = Canvas.Find("ParentalGate(Clone)").GetComponent<ParentalGate>();
+        Host.Click(declined.transform.Find("number/btn_quit"));
+        Assert.Null(declined.onParentAgree);
+        Assert.Null(declined.onParentNotAgree);
+        Assert.NotNull(Canvas.Find("Evalute"));
+
+        Click("Evalute/btn_yes");
+        Host.Frame(0.05f);
         Transform gate = Canvas.Find("ParentalGate(Clone)");
+        ParentalGate agreed = gate.GetComponent<ParentalGate>();
         Type(gate, Year(35));
         Host.Click(gate.Find("number/btn_check"));
         Assert.Contains("rateus", AnalyAdapter.getInstance().events);
         Assert.Null(Canvas.Find("Evalute"));
+        Assert.Null(agreed.onParentNotAgree);
 
         for (int game = 1; game <= 5; game++) PlayCircle();
         Assert.Null(Canvas.Find("Evalute"));

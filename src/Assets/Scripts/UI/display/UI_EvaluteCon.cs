@@ -29,7 +29,7 @@ public class UI_EvaluteCon : MonoBehaviour
     {
         AnalyAdapter.getInstance().rateus();
         parentalGate.onParentAgree -= OnParentAgree;
-        parentalGate.onParentAgree -= OnParentNotAgree;
+        parentalGate.onParentNotAgree -= OnParentNotAgree;
         Destroy(parentalGate.gameObject);
         Destroy(this.gameObject);
     }
@@ -37,7 +37,7 @@ public class UI_EvaluteCon : MonoBehaviour
     void OnParentNotAgree()
     {
         parentalGate.onParentAgree -= OnParentAgree;
-        parentalGate.onParentAgree -= OnParentNotAgree;
+        parentalGate.onParentNotAgree -= OnParentNotAgree;
         Destroy(parentalGate.gameObject);
     }
 }
