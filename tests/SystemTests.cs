@@ -32,6 +32,13 @@ public class SystemTests : GameTest
                 Assert.NotEqual("", LanguageManager.instance.GetTargetStr(key));
         }
         Assert.False(LanguageManager.instance.GetisArabic());
+
+        Font arabic = new Font();
+        Host.RegisterAsset("Font/Arabic", () => arabic);
+        LanguageManager.instance.setLanguage("Arabic");
+        Assert.True(LanguageManager.instance.GetisArabic());
+        Assert.Equal("قيّمنا", LanguageManager.instance.GetTargetStr("Rate Us"));
+        Assert.Same(arabic, LanguageManager.instance.GetFont());
     }
 
     [Fact]

@@ -114,6 +114,12 @@ public class LanguageManager
                 CurrentFont = Resources.Load("Font/English") as Font;
                 AudioManager.instance.SetVoiceLoadPath("English");
                 break;
+            //阿拉伯语
+            case "Arabic":
+                currentUILanguage = UIjd["Language"][0]["Arabic"][0];
+                CurrentFont = Resources.Load("Font/Arabic") as Font;
+                AudioManager.instance.SetVoiceLoadPath("English");
+                break;
             default:
                 break;
         }
