@@ -79,9 +79,11 @@ public class ColouringTests : GameTest
         Assert.False(Canvas.Find("shotbg").gameObject.activeSelf);
         Assert.Equal(2, Directory.GetFiles(data, "*.png").Length);
 
+        Texture2D shot = Canvas.Find("shotbg/targetTex/shotTex").GetComponent<Image>().sprite.texture;
         Click("btn_quit");
         Host.Frame(0.05f);
         Assert.True(File.Exists(Path.Combine(data, "train.png")));
+        Assert.Same(shot, ScreenShotCon.instance.GetShotTex());
         Assert.NotNull(Canvas.GetComponent<UI_chooselevel>());
         Assert.Equal(GameData.AllLevel.transport, GameData.instance.GetlevelType());
     }

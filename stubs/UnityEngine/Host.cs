@@ -197,6 +197,11 @@ namespace UnityEngine
         internal static void Destroy(Object obj)
         {
             if ((object)obj == null || obj.destroyed) return;
+            if (!(obj is GameObject) && !(obj is Component))
+            {
+                obj.destroyed = true;
+                return;
+            }
             if (obj is Component component && !(obj is Transform))
             {
                 Finish(component);

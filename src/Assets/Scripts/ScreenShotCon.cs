@@ -22,7 +22,12 @@ public class ScreenShotCon
     /// </summary>
     public void CaptureByCamera(Camera camera, Rect rect, string name)
     {
-        shotTex = new Texture2D((int)rect.width, (int)rect.height);
+        // 同尺寸时沿用上一张截图的纹理
+        if (shotTex == null || shotTex.width != (int)rect.width || shotTex.height != (int)rect.height)
+        {
+            Object.Destroy(shotTex);
+            shotTex = new Texture2D((int)rect.width, (int)rect.height);
+        }
         shotTex.ReadPixels(rect, 0, 0);
         shotTex.Apply();
         File.WriteAllBytes(Application.persistentDataPath + "/" + name + ".png", shotTex.EncodeToPNG());
